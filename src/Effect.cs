@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Effect : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// Breathes the width toward 0.98 and back forever.
+		iTween.ScaleTo(gameObject, iTween.Hash("x", 0.98, "loopType", iTween.LoopType.pingPong, "speed", 0.1f, 
+		                                             "easeType", iTween.EaseType.linear));
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
