@@ -535,7 +535,7 @@ public class Drag : MonoBehaviour
 								// RequireComponent makes AddComponent attach a BoxCollider if one
 								// is missing.
 								GameObject.Find("Screw2").AddComponent<Drag>();
-								GameObject.Find("Screw2").AddComponent<ButtonEffect>();
+								GameObject.Find("Screw2").AddComponent<ScaleBtnEffect>();
 								}
 							}
 						}
@@ -551,7 +551,7 @@ public class Drag : MonoBehaviour
 									Destroy (GameObject.Find ("Screw2").GetComponent<Drag> ());
 									GameObject.Find ("BoneSound").audio.Play ();
 								GameObject.Find("Screw3").AddComponent<Drag>();
-								GameObject.Find("Screw3").AddComponent<ButtonEffect>();
+								GameObject.Find("Screw3").AddComponent<ScaleBtnEffect>();
 								}
 							}
 						}

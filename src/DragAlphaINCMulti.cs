@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Unity only sends OnMouseDown/Drag/Up to objects with a collider, so the box collider is what
