@@ -360,8 +360,8 @@ public class CollisionScript1 : MonoBehaviour {
         if (other.gameObject.name == "BoxCollider21")
         {
 
-                // This completion path leaves check1 unset and does not disable engine input a
-                // second time, unlike the Level2 completion path.
+                // Like the Level2 completion path, this sets both flags; it does not halt the engine
+                // a second time.
                 if (GameObject.Find("redlight1").transform.localScale.x == 0)
                 {
                     Debug.Log("BoxCollider7 loadedLevel1");
@@ -388,6 +388,7 @@ public class CollisionScript1 : MonoBehaviour {
                     GameObject.Find("breakButtonBG").GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("HornbuttonPressed").GetComponent<tk2dButton>().enabled = false;
                     GameManager.Instance.check2 = true;
+                    GameManager.Instance.check1 = true;
                     ShowAds.Instance.ShowChartboost();
 
 

@@ -172,8 +172,7 @@ public class Level3 : MonoBehaviour
     {
         GameObject.Find("Lion").GetComponent<tk2dSpriteAnimator>().Stop();
         iTween.RotateTo(GameObject.Find("Lion"), iTween.Hash("y",-4.636065f,"z",90.50555,"looptype",iTween.LoopType.loop,"speed",50.5f,"easeType",iTween.EaseType.linear));
-        // This moves the Panda, not the Lion.
-        GameObject.Find("Panda").transform.localPosition =new Vector2(-0.190733f, -2.486674f);
+        GameObject.Find("Lion").transform.localPosition =new Vector2(-0.190733f, -2.486674f);
         StartCoroutine(Deadlion());
     }
 
