@@ -131,10 +131,15 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>OnTriggerEnter2D on the object's behaviours, with the other object's collider.</summary>
+		/// <summary>
+		/// OnTriggerEnter2D on the object's behaviours, with the other object's collider; a disabled
+		/// collider touches nothing.
+		/// </summary>
 		public static void Hit(GameObject target, GameObject other)
 		{
-			Send(target, "OnTriggerEnter2D", other.GetComponent<Collider2D>());
+			Collider2D collider = other.GetComponent<Collider2D>();
+			if (collider.enabled)
+				Send(target, "OnTriggerEnter2D", collider);
 		}
 
 		/// <summary>One line: position, scale, z angle and each component's state.</summary>
