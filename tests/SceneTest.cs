@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -37,4 +38,32 @@ public abstract class SceneTest : IDisposable
 	protected static Vector3 Scale(string name) { return GameObject.Find(name).transform.localScale; }
 
 	protected static string Text(string name) { return GameObject.Find(name).GetComponent<tk2dTextMesh>().text; }
+
+	protected static bool Button(string name) { return GameObject.Find(name).GetComponent<tk2dButton>().enabled; }
+
+	protected static Vector3 Position(string name) { return GameObject.Find(name).transform.position; }
+
+	protected static void Place(string name, float x, float y) { GameObject.Find(name).transform.position = new Vector3(x, y, 0f); }
+
+	/// <summary>The ads shown so far, in order.</summary>
+	protected string[] AdsShown()
+	{
+		return Output.Split('\n').Select(line => line.Trim()).Where(line => line.StartsWith("Ad:") && line.EndsWith("shown")).ToArray();
+	}
+
+	/// <summary>The Engine as the levels hold it: four wheel joints, the car script and its centre of mass.</summary>
+	protected static T Train<T>() where T : MonoBehaviour
+	{
+		GameObject engine = GameObject.Find("Engine");
+		for (int i = 0; i < 4; i++)
+			engine.AddComponent<WheelJoint2D>();
+		T car = engine.AddComponent<T>();
+		typeof(T).GetField("centerOfMass").SetValue(car, GameObject.Find("COM").transform);
+		return car;
+	}
+
+	protected static float[] MotorSpeeds()
+	{
+		return GameObject.Find("Engine").GetComponents<WheelJoint2D>().Select(joint => joint.motor.motorSpeed).ToArray();
+	}
 }
