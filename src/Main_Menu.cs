@@ -55,6 +55,7 @@ public class Main_Menu : MonoBehaviour {
 	}
 
 	void Level1_ButtonBtnAction () {
+		GameManager.Instance.check2 = false;
 		Application.LoadLevel(1);
 	}
 

@@ -31,8 +31,10 @@ public class MenuTests : SceneTest
 		Engine.Step();
 		Assert.Equal("Levelselection", Application.loadedLevelName);
 
+		Game.check2 = true;
 		Add<Main_Menu>("Menu").gameObject.SendMessage("Level1_ButtonBtnAction");
 		Engine.Step();
+		Assert.False(Game.check2);
 		Assert.Equal(1, Application.loadedLevel);
 	}
 
