@@ -12,6 +12,8 @@ namespace UnityEngine
 		public float totalTorque { get; private set; }
 
 		public void AddTorque(float torque, ForceMode2D mode = ForceMode2D.Force) { totalTorque += torque; }
+
+		public override string ToString() { return base.ToString() + " centre of mass " + centerOfMass + " torque " + totalTorque; }
 	}
 
 	public struct JointMotor2D

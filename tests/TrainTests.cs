@@ -12,8 +12,10 @@ public class TrainTests : SceneTest
 		Train<Car1>();
 		GameObject engine = Find("Engine");
 		engine.SendMessage("speedAction", 1);
+		Engine.SetAxis("Horizontal", -1f);
 		Engine.Run(1f);
 		Assert.Equal(-0.5f, engine.rigidbody2D.centerOfMass.y);
+		Assert.True(engine.rigidbody2D.totalTorque < 0f);
 		Assert.True(Find("TrainSound").audio.isPlaying);
 		Assert.Single(MotorSpeeds().Distinct());
 		Assert.InRange(MotorSpeeds()[0], -900f, -400f);
