@@ -200,13 +200,12 @@ public class Car1 : MonoBehaviour {
     }
 
     /// <summary>
-    /// Clears both throttle flags. The release ramp therefore stops too, and dir keeps its current
-    /// value while the brake is applied.
+    /// Releases the throttle, so dir winds back down to 0 while the brake is applied.
     /// </summary>
     private void emergencyBreak(int number)
     {
         isButtonPressed = false;
-        isButtonUp = false;
+        isButtonUp = true;
 
         if (number == 1)
         {
@@ -225,7 +224,7 @@ public class Car1 : MonoBehaviour {
     private void normalBreakAction(int number)
     {
         isButtonPressed = false;
-        isButtonUp = false;
+        isButtonUp = true;
         isEmergencyBreakPresee = false; 
         if (number == 1)
         {

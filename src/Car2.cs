@@ -174,7 +174,7 @@ public class Car2 : MonoBehaviour
 	{
 
 		isButtonPressed =false;
-		isButtonUp=false;
+		isButtonUp=true;
 		if (number == 1) {
 		isEmergencyBreakPresee = true;
 	
@@ -188,7 +188,7 @@ public class Car2 : MonoBehaviour
 	{
 		
 		isButtonPressed =false;
-		isButtonUp=false;
+		isButtonUp=true;
 		isEmergencyBreakPresee = false;
 		if (number == 1) {
 			isNormalBreak = true;

@@ -431,10 +431,9 @@ public class Drag : MonoBehaviour
 					}
 				} 
 			}
-			// Completion needs check6 through check16; check17 is not part of it. Once all of them
-			// are true, this block runs on every drag frame of any Drag object in scene 3, not
-			// just once.
-			if (GameManager.Instance.check6
+			// Completion needs plaster1 (check6 on Skin or check17 on Pluster) and check7 through
+			// check16. check18 makes it run once, not on every later drag frame in scene 3.
+			if ((GameManager.Instance.check6 || GameManager.Instance.check17)
 				&& GameManager.Instance.check7 
 				&& GameManager.Instance.check8
 				&& GameManager.Instance.check9 
@@ -444,7 +443,9 @@ public class Drag : MonoBehaviour
 				&& GameManager.Instance.check13 
 				&& GameManager.Instance.check14
 				&& GameManager.Instance.check15 
-				&& GameManager.Instance.check16) {
+				&& GameManager.Instance.check16
+				&& !GameManager.Instance.check18) {
+				GameManager.Instance.check18 = true;
 				GameObject.Find ("Particles1").particleSystem.Play ();
 				GameObject.Find ("ParticleSound").audio.Play ();
 				iTween.MoveTo (GameObject.Find ("Next_Button"), iTween.Hash (
@@ -747,6 +748,7 @@ public class Drag : MonoBehaviour
 			}
 			if (this.gameObject.transform.name == "Shower") {
 				GameObject.Find ("ShowerParticles").particleSystem.Stop ();
+				GameObject.Find ("ShowerSound").audio.Stop ();
 			}
 			if (this.gameObject.transform.name == "Tissue") {
 				GameObject.Find ("RubSound").audio.Stop ();

@@ -8,7 +8,8 @@ public class GameManager {
 
 	/// <summary>
 	/// In the levels, check1 stops the camera follow and check2 stops the clock at the end of a
-	/// run; in the drag scenes, check1 to check3 and check6 to check17 mark the pieces placed.
+	/// run; in the drag scenes, check1 to check3 and check6 to check17 mark the pieces placed, and
+	/// check18 that scene 3's completion has played.
 	/// </summary>
 	public bool check1;
 	public bool check2;
@@ -25,6 +26,7 @@ public class GameManager {
 	public bool check15;
 	public bool check16;
 	public bool check17;
+	public bool check18;
 
 	public int i_selectedChar;
 	public int i_scratch;

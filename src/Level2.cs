@@ -84,7 +84,7 @@ public class Level2 : MonoBehaviour {
 				PlayerPrefs.SetFloat("second40",restSeconds);	
 				PlayerPrefs.SetFloat("level2Unlock",40);	
 			}
-			else if(restSeconds<= 60 )
+			else if(restSeconds<= 60 && restSeconds > 20)
 			{
 				GameObject.Find("GoldenStar").transform.localScale = new Vector3(1,1,1);
 				GameObject.Find("Scorenumber").GetComponent<tk2dTextMesh>().text = "30";

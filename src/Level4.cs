@@ -87,8 +87,9 @@ public class Level4 : MonoBehaviour {
 	void Update()
 	{
 		// When the camera passes BG4, BG and BG2 jump 57.38 units past their stored positions and
-		// BG's first 50 children are reset. BG must have at least 50 children or GetChild throws.
-		if (GameObject.Find ("tk2dCamera0").transform.localPosition .x> GameObject.Find ("BG4").transform.localPosition.x) {
+		// BG's first 50 children are reset, once: the jump puts BG ahead of BG4. BG must have at
+		// least 50 children or GetChild throws.
+		if (GameObject.Find ("tk2dCamera0").transform.localPosition .x> GameObject.Find ("BG4").transform.localPosition.x && GameObject.Find ("BG").transform.localPosition.x < GameObject.Find ("BG4").transform.localPosition.x) {
 			Debug.Log ("bG2 show");
 			GameObject.Find ("BG2").transform.localPosition = new Vector3(pos1 +57.38f,2.15f,transform.position.z );
 			GameObject.Find ("BG").transform.localPosition = new Vector3(pos + 57.38f,transform.position.y,transform.position.z );
@@ -96,8 +97,8 @@ public class Level4 : MonoBehaviour {
 			for(int i=0;i<50;i++){
 				GameObject.Find ("BG").transform.GetChild(i).localScale =new Vector3(1,1,1);
 				GameObject.Find ("BG").transform.GetChild(i).GetComponent<CircleCollider2D>().enabled = true;
-				// These run on every pass through the loop, which also brings the Lion and its
-				// collider back each time BG wraps.
+				// These run on every pass through the loop, which brings the Lion and its collider
+				// back once each time BG wraps.
 				GameObject.Find ("Boxcollider2").GetComponent<BoxCollider2D>().enabled = true;
 				GameObject.Find ("Lion").transform.localScale =new Vector3(1,1,1);
 

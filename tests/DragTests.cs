@@ -71,6 +71,16 @@ public class DragTests : SceneTest
 		Assert.True(Game.check6);
 		Assert.True(Find("Particles1").particleSystem.isPlaying);
 		Assert.False(Find("PlasterSound").audio.isPlaying);
+
+		// plaster1 may go on the Pluster instead of the Skin (check17): the scene completes all the same.
+		Engine.Load(3);
+		Game.check6 = Game.check18 = false;
+		Place("Skin", 5f, 5f);
+		plaster = Add<Drag>("plaster1").gameObject;
+		Engine.Mouse("OnMouseDown", plaster, 512f, 384f);
+		Engine.Mouse("OnMouseDrag", plaster, 522f, 384f);
+		Assert.True(Game.check17);
+		Assert.True(Find("Particles1").particleSystem.isPlaying);
 	}
 
 	[Fact]

@@ -39,7 +39,7 @@ public class LevelTests : SceneTest
 		Add<Level2>("Level");
 		Engine.Run(45f);
 		Assert.Equal("50", Text("Scorenumber"));
-		Assert.Equal(50f, PlayerPrefs.GetFloat("score1"));
+		Assert.Equal(80f, PlayerPrefs.GetFloat("score1"));
 		Assert.Equal(40f, PlayerPrefs.GetFloat("level2Unlock"));
 		Assert.Equal("00:45", Text("Number"));
 
@@ -103,9 +103,13 @@ public class LevelTests : SceneTest
 		Assert.Equal(1f, Find("BG").transform.GetChild(7).localScale.x);
 		Assert.Equal(1f, Scale("Lion").x);
 
+		// Past BG4 again, but not yet past the BG that jumped ahead: BG wraps once, and a tapped Lion stays down.
+		Place("tk2dCamera0", 80f, 0f);
 		Find("Level").SendMessage("LionBtnAction");
-		Engine.Run(1.8f);
+		Engine.Run(2f);
+		Assert.Equal(114.76f, Position("BG").x, 3);
 		Assert.Equal(0f, Scale("Lion").x);
+		Assert.False(Find("Boxcollider2").GetComponent<BoxCollider2D>().enabled);
 		Assert.True(Find("KillingParticles4").particleSystem.isPlaying);
 
 		Find("Level").SendMessage("Home_buttonBtnAction");
@@ -130,9 +134,13 @@ public class LevelTests : SceneTest
 		PlayerPrefs.SetFloat("score1", 20f);
 		Add<Level2>("Level");
 		Engine.Run(10f);
-		Assert.Equal(30f, PlayerPrefs.GetFloat("score1"));
-		Engine.Run(30f);
-		Assert.Equal(50f, PlayerPrefs.GetFloat("score1"));
+		Assert.Equal("80", Text("Scorenumber"));
+		Assert.Equal(80f, PlayerPrefs.GetFloat("score1"));
+		Engine.Run(15f);
+		Assert.Equal("30", Text("Scorenumber"));
+		Engine.Run(15f);
+		Assert.Equal("50", Text("Scorenumber"));
+		Assert.Equal(80f, PlayerPrefs.GetFloat("score1"));
 	}
 
 	[Fact]

@@ -23,6 +23,11 @@ public class TrainTests : SceneTest
 		engine.SendMessage("emergencyBreak", 1);
 		Engine.Run(1f);
 		Assert.Equal(new[] { 0f, 0f, 0f, 0f }, MotorSpeeds());
+
+		// The brake releases the throttle: letting go of the brake does not drive on.
+		engine.SendMessage("emergencyBreak", 0);
+		Engine.Run(1f);
+		Assert.Equal(0f, MotorSpeeds()[0]);
 	}
 
 	[Fact]
@@ -42,6 +47,14 @@ public class TrainTests : SceneTest
 		Engine.Run(1f);
 		Assert.True(MotorSpeeds()[0] < 0f);
 		Engine.Run(3f);
+		Assert.Equal(0f, MotorSpeeds()[0]);
+
+		engine.SendMessage("speedAction", 1);
+		Engine.Run(1f);
+		engine.SendMessage("normalBreakAction", 1);
+		Engine.Run(1f);
+		engine.SendMessage("normalBreakAction", 0);
+		Engine.Run(1f);
 		Assert.Equal(0f, MotorSpeeds()[0]);
 
 		engine.transform.localEulerAngles = new Vector3(0f, 0f, 30f);
