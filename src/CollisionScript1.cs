@@ -311,8 +311,8 @@ public class CollisionScript1 : MonoBehaviour {
                     iTween.MoveTo(GameObject.Find("ScoreMenu"), iTween.Hash("x", pos.x, "y", pos.y, "time", .5f, "easeType", iTween.EaseType.easeInOutExpo));
                     // Level2 reads its best score from "score1", while the Level1 path reads
                     // "score".
-                    float num2 = PlayerPrefs.GetFloat("score1");
-                    GameObject.Find("BestScore").GetComponent<tk2dTextMesh>().text = num2.ToString();
+                    float bestScore = PlayerPrefs.GetFloat("score1");
+                    GameObject.Find("BestScore").GetComponent<tk2dTextMesh>().text = bestScore.ToString();
                     GameObject.Find("Accelerator base").GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("Emergency_button").GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("breakButtonBG").GetComponent<tk2dButton>().enabled = false;
@@ -380,8 +380,8 @@ public class CollisionScript1 : MonoBehaviour {
                       
                     Vector3 pos = GameObject.Find("tk2dCamera0").transform.position;
                     iTween.MoveTo(GameObject.Find("ScoreMenu"), iTween.Hash("x", pos.x, "y", pos.y, "time", .5f, "easeType", iTween.EaseType.easeInOutExpo));
-                    float num2 = PlayerPrefs.GetFloat("score");
-                    GameObject.Find("BestScore").GetComponent<tk2dTextMesh>().text = num2.ToString();
+                    float bestScore = PlayerPrefs.GetFloat("score");
+                    GameObject.Find("BestScore").GetComponent<tk2dTextMesh>().text = bestScore.ToString();
 
                     GameObject.Find("Accelerator base").GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("Emergency_button").GetComponent<tk2dButton>().enabled = false;

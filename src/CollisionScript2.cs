@@ -99,8 +99,8 @@ public class CollisionScript2 : MonoBehaviour {
 					GameObject.Find("Number").GetComponent<tk2dTextMesh>().text = PlayerPrefs.GetInt("PlayerDeaths").ToString();
 					
 					// Pads each part to two digits: 3 minutes and 7 seconds show as 03:07.
-					string Time = string.Format("{0:00}:{1:00}",GameManager.Instance.minuts, GameManager.Instance.second );
-					GameObject.Find("GameoverTime").GetComponent<tk2dTextMesh>().text = Time;
+					string niceTime = string.Format("{0:00}:{1:00}",GameManager.Instance.minuts, GameManager.Instance.second );
+					GameObject.Find("GameoverTime").GetComponent<tk2dTextMesh>().text = niceTime;
 					
 					GameObject.Find("Accelerator base").GetComponent<tk2dButton>().enabled = false;
 					GameObject.Find("Emergency_button").GetComponent<tk2dButton>().enabled = false;
@@ -226,8 +226,8 @@ public class CollisionScript2 : MonoBehaviour {
 				PlayerPrefs.SetInt("PlayerDeaths",PlayerPrefs.GetInt("PlayerDeaths"));
 				GameObject.Find("Number").GetComponent<tk2dTextMesh>().text = PlayerPrefs.GetInt("PlayerDeaths").ToString();
 				
-				string Time = string.Format("{0:00}:{1:00}",GameManager.Instance.minuts, GameManager.Instance.second );
-				GameObject.Find("GameoverTime").GetComponent<tk2dTextMesh>().text = Time;
+				string niceTime = string.Format("{0:00}:{1:00}",GameManager.Instance.minuts, GameManager.Instance.second );
+				GameObject.Find("GameoverTime").GetComponent<tk2dTextMesh>().text = niceTime;
 				
 				
 				
@@ -292,8 +292,8 @@ public class CollisionScript2 : MonoBehaviour {
 				PlayerPrefs.SetInt("PlayerDeaths",PlayerPrefs.GetInt("PlayerDeaths"));
 				GameObject.Find("Number").GetComponent<tk2dTextMesh>().text = PlayerPrefs.GetInt("PlayerDeaths").ToString();
 				
-				string Time = string.Format("{0:00}:{1:00}",GameManager.Instance.minuts, GameManager.Instance.second );
-				GameObject.Find("GameoverTime").GetComponent<tk2dTextMesh>().text = Time;
+				string niceTime = string.Format("{0:00}:{1:00}",GameManager.Instance.minuts, GameManager.Instance.second );
+				GameObject.Find("GameoverTime").GetComponent<tk2dTextMesh>().text = niceTime;
 				
 				
 				
@@ -386,8 +386,8 @@ public class CollisionScript2 : MonoBehaviour {
 					PlayerPrefs.SetInt("PlayerDeaths",PlayerPrefs.GetInt("PlayerDeaths"));
 					GameObject.Find("Number").GetComponent<tk2dTextMesh>().text = PlayerPrefs.GetInt("PlayerDeaths").ToString();
 					
-					string Time = string.Format("{0:00}:{1:00}",GameManager.Instance.minuts, GameManager.Instance.second );
-					GameObject.Find("GameoverTime").GetComponent<tk2dTextMesh>().text = Time;
+					string niceTime = string.Format("{0:00}:{1:00}",GameManager.Instance.minuts, GameManager.Instance.second );
+					GameObject.Find("GameoverTime").GetComponent<tk2dTextMesh>().text = niceTime;
 					
 					
 					GameObject.Find("Accelerator base").GetComponent<tk2dButton>().enabled = false;
@@ -441,9 +441,9 @@ public class CollisionScript2 : MonoBehaviour {
 				PlayerPrefs.SetInt("PlayerDeaths",PlayerPrefs.GetInt("PlayerDeaths"));
 				GameObject.Find("Number").GetComponent<tk2dTextMesh>().text = PlayerPrefs.GetInt("PlayerDeaths").ToString();
 				
-				string Time = string.Format("{0:00}:{1:00}",GameManager.Instance.minuts, GameManager.Instance.second );
+				string niceTime = string.Format("{0:00}:{1:00}",GameManager.Instance.minuts, GameManager.Instance.second );
 				// The score menu uses Timenumber, not GameoverTime.
-				GameObject.Find("Timenumber").GetComponent<tk2dTextMesh>().text = Time;
+				GameObject.Find("Timenumber").GetComponent<tk2dTextMesh>().text = niceTime;
 				
 				
 				Vector3 pos = GameObject.Find("tk2dCamera0").transform.position;

@@ -74,8 +74,8 @@ public class Level4 : MonoBehaviour {
 		displayMinutes = roundedRestSeconds / 120;
         GameManager.Instance.minuts = displayMinutes;
         GameManager.Instance.second = displaySeconds;
-        string punten = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
-		GameObject.Find("Number").GetComponent<tk2dTextMesh>().text =punten;
+        string countdown = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
+		GameObject.Find("Number").GetComponent<tk2dTextMesh>().text =countdown;
         }
         else
         {
