@@ -185,10 +185,10 @@ public class Level2 : MonoBehaviour {
 		GameObject.Find("Panda").GetComponent<tk2dSpriteAnimator>().Stop();
 		iTween.RotateTo(GameObject.Find("Panda"),iTween.Hash("y",-4.636065f,"z",90.50555,"looptype",iTween.LoopType.loop,"speed",50.5f,"easeType",iTween.EaseType.linear));	
 		GameObject.Find("Panda").transform.localPosition =new Vector2(-0.669838f,-2.486674f);
-		StartCoroutine(Deadlion1());
+		StartCoroutine(Deadpanda());
 		
 	}
-	IEnumerator Deadlion1(){
+	IEnumerator Deadpanda(){
 		yield return new WaitForSeconds(1.8f);
 		GameObject.Find("KillingParticles3").particleSystem.Play();
 		GameObject.Find("BoxCollider3").GetComponent<BoxCollider2D>().enabled=false;

@@ -190,10 +190,10 @@ public class Level3 : MonoBehaviour
         GameObject.Find("Panda").GetComponent<tk2dSpriteAnimator>().Stop();
         iTween.RotateTo(GameObject.Find("Panda"), iTween.Hash("y",-4.636065f,"z",90.50555,"looptype",iTween.LoopType.loop,"speed",50.5f,"easeType",iTween.EaseType.linear));
         GameObject.Find("Panda").transform.localPosition =new Vector2(-0.669838f, -2.486674f);
-        StartCoroutine(Deadlion1());
+        StartCoroutine(Deadpanda());
     }
 
-     IEnumerator Deadlion1()
+     IEnumerator Deadpanda()
     {
         yield return new WaitForSeconds(1.8f);
         GameObject.Find("KillingParticles2").particleSystem.Play();
@@ -206,11 +206,11 @@ public class Level3 : MonoBehaviour
         GameObject.Find("Animal").GetComponent<tk2dSpriteAnimator>().Stop();
         iTween.RotateTo(GameObject.Find("Animal"), iTween.Hash("y",-2.636065f,"z",90.50555,"looptype",iTween.LoopType.loop,"speed",50.5f,"easeType",iTween.EaseType.linear));
         GameObject.Find("Animal").transform.localPosition =new Vector2(-0.669838f, -2.486674f);
-         StartCoroutine(Deadlion2());
+         StartCoroutine(Deadanimal());
         
         }
 
-      IEnumerator Deadlion2()
+      IEnumerator Deadanimal()
     {
         yield return new WaitForSeconds(1.8f);
         GameObject.Find("KillingParticles3").particleSystem.Play();

@@ -162,10 +162,10 @@ public class Level4 : MonoBehaviour {
 	{
 		GameObject.Find("Panda").GetComponent<tk2dSpriteAnimator>().Stop();
 		iTween.RotateTo(GameObject.Find("Panda"), iTween.Hash("y",-4.636065f,"z",90.50555,"looptype",iTween.LoopType.loop,"speed",50.5f,"easeType",iTween.EaseType.linear));
-		StartCoroutine(Deadlion1());
+		StartCoroutine(Deadpanda());
 	}
 	
-    IEnumerator Deadlion1()
+    IEnumerator Deadpanda()
 	{
 		yield return new WaitForSeconds(1.8f);
 		GameObject.Find("KillingParticles3").particleSystem.Play();
