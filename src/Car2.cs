@@ -36,7 +36,7 @@ public class Car2 : MonoBehaviour
 	{
 		Debug.Log("train Stop");
 		motorBack.motorSpeed = 0;
-		motorBack.motorSpeed = UnityEngine.Mathf.Clamp(motorBack.motorSpeed + brakeSpeed * UnityEngine.Time.deltaTime,maxFwdSpeed ,0);
+		motorBack.motorSpeed = Mathf.Clamp(motorBack.motorSpeed + brakeSpeed * Time.deltaTime,maxFwdSpeed ,0);
 		isButtonUp = true;
 		isButtonPressed = false;
 
@@ -65,7 +65,7 @@ public class Car2 : MonoBehaviour
 
 
 		if (torqueDir != 0){
-			rigidbody2D.AddTorque((3 * (float) System.Math.PI)  * torqueDir);
+			rigidbody2D.AddTorque(3 * Mathf.PI * torqueDir);
 		}else{
 			rigidbody2D.AddTorque(0);
 		}
@@ -106,16 +106,16 @@ public class Car2 : MonoBehaviour
 
 		   // Throttle and gravity act together: dir 1 on flat track adds -700 per second; a 10
 		   // degree slope adds about 9.8 x 0.17 x 80, roughly 136 per second.
-		   motorBack.motorSpeed = UnityEngine.Mathf.Clamp(motorBack.motorSpeed - (dir *  accelerationRate-gravity * Mathf.Sin(slope *  Mathf.PI / 180) * 80 ) * Time.deltaTime, maxFwdSpeed, maxBwdSpeed);
+		   motorBack.motorSpeed = Mathf.Clamp(motorBack.motorSpeed - (dir *  accelerationRate-gravity * Mathf.Sin(slope *  Mathf.PI / 180) * 80 ) * Time.deltaTime, maxFwdSpeed, maxBwdSpeed);
 
 		// With no throttle, speed eases toward zero at 300 per second and never crosses it, while
 		// the slope can still push the train from rest.
 		if((dir == 0 && motorBack.motorSpeed < 0  )	 || (dir == 0 && motorBack.motorSpeed == 0 && slope < 0  && GameManager.Instance.check1== false)){
-			motorBack.motorSpeed = UnityEngine.Mathf.Clamp(motorBack.motorSpeed - (decelerationRate - gravity * Mathf.Sin (slope * Mathf.PI / 180) * 80) * Time.deltaTime, maxFwdSpeed, 0);
+			motorBack.motorSpeed = Mathf.Clamp(motorBack.motorSpeed - (decelerationRate - gravity * Mathf.Sin (slope * Mathf.PI / 180) * 80) * Time.deltaTime, maxFwdSpeed, 0);
 		}
 		else if(((dir == 0 && motorBack.motorSpeed > 0)   || (dir == 0 &&  motorBack.motorSpeed == 0 && slope > 0     && GameManager.Instance.check1== false)))
 		{	
-			motorBack.motorSpeed = UnityEngine.Mathf.Clamp(motorBack.motorSpeed - (-decelerationRate - gravity * Mathf.Sin(slope * Mathf.PI / 180) * 80 ) *  Time.deltaTime, 0, maxBwdSpeed);
+			motorBack.motorSpeed = Mathf.Clamp(motorBack.motorSpeed - (-decelerationRate - gravity * Mathf.Sin(slope * Mathf.PI / 180) * 80 ) *  Time.deltaTime, 0, maxBwdSpeed);
 		} 
 
 		
@@ -125,20 +125,20 @@ public class Car2 : MonoBehaviour
 		// instead of reversing.
 		if ((isEmergencyBreakPresee == true)  && motorBack.motorSpeed > 0){
 
-			motorBack.motorSpeed = UnityEngine.Mathf.Clamp(motorBack.motorSpeed - brakeSpeed * UnityEngine.Time.deltaTime, 0, maxBwdSpeed);
+			motorBack.motorSpeed = Mathf.Clamp(motorBack.motorSpeed - brakeSpeed * Time.deltaTime, 0, maxBwdSpeed);
 		}
 		else if((isEmergencyBreakPresee == true) && motorBack.motorSpeed < 0 )
 		{
-			motorBack.motorSpeed = UnityEngine.Mathf.Clamp(motorBack.motorSpeed + brakeSpeed * UnityEngine.Time.deltaTime, maxFwdSpeed, 0);
+			motorBack.motorSpeed = Mathf.Clamp(motorBack.motorSpeed + brakeSpeed * Time.deltaTime, maxFwdSpeed, 0);
 		}
 	
 		if ((isNormalBreak == true)  && motorBack.motorSpeed > 0){
 			
-			motorBack.motorSpeed = UnityEngine.Mathf.Clamp(motorBack.motorSpeed - brakeSpeed2 * UnityEngine.Time.deltaTime, 0, maxBwdSpeed);
+			motorBack.motorSpeed = Mathf.Clamp(motorBack.motorSpeed - brakeSpeed2 * Time.deltaTime, 0, maxBwdSpeed);
 		}
 		else if((isNormalBreak == true) && motorBack.motorSpeed < 0 )
 		{
-			motorBack.motorSpeed = UnityEngine.Mathf.Clamp(motorBack.motorSpeed + brakeSpeed2 * UnityEngine.Time.deltaTime, maxFwdSpeed, 0);
+			motorBack.motorSpeed = Mathf.Clamp(motorBack.motorSpeed + brakeSpeed2 * Time.deltaTime, maxFwdSpeed, 0);
 		}
 
 		// The updated motor struct must be written back to every joint, or the change has no
