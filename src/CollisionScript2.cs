@@ -615,8 +615,7 @@ public class CollisionScript2 : MonoBehaviour {
 			// coin.
 			other.gameObject.GetComponent<CircleCollider2D>().enabled = false;
 			other.gameObject.transform.localScale = new Vector3(0,0,0);
-			// Concatenation with an empty string turns the int into display text.
-			GameObject.Find("number1").GetComponent<tk2dTextMesh>().text = string.Empty + counter;
+			GameObject.Find("number1").GetComponent<tk2dTextMesh>().text = counter.ToString();
 			// Uses the legacy audio shortcut on the CoinSound object.
 			GameObject.Find("CoinSound").audio.Play();
 		}
