@@ -58,7 +58,7 @@ public class Level2 : MonoBehaviour {
 			}
 			else if(restSeconds>=70)
 			{
-				var pos = (GameObject.Find("tk2dCamera0").transform.position);
+				var pos = GameObject.Find("tk2dCamera0").transform.position;
 				iTween.MoveTo(GameObject.Find("Gameovermenu"),iTween.Hash("x",pos.x,"y",pos.y,"time",0.5f,"easeType",iTween.EaseType.easeOutBounce));
 				GameManager.Instance.check1 = true;
 				GameManager.Instance.check2 = true;

@@ -32,7 +32,7 @@ public class TrafficSignals1 : MonoBehaviour {
 			GameObject.Find("redlight12").transform.localScale = new Vector3(1,1,1);
 		
 
-		StartCoroutine(delay1());;
+		StartCoroutine(delay1());
 		
 	}
 
@@ -50,7 +50,7 @@ public class TrafficSignals1 : MonoBehaviour {
 		GameObject.Find("redlight").transform.localScale = new Vector3(1,1,1);
 	
 
-		StartCoroutine(delay2());;
+		StartCoroutine(delay2());
 		
 	}
 }
