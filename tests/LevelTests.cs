@@ -182,7 +182,6 @@ public class LevelTests : SceneTest
 	[Fact]
 	public void TheLionTapMovesTheLionAndLeavesThePanda()
 	{
-		// The other slip, check1 at the level 1 finish, is held by TrainTests' CollisionScript1 test.
 		foreach (System.Type level in new[] { typeof(Level2), typeof(Level3) })
 		{
 			Engine.Reset();
